@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace Brarevel.Interfaces
+{
+    public interface ILogin
+    {
+        void Show();
+        DialogResult ShowDialog();
+    }
+}

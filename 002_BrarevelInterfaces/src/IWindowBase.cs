@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace Brarevel.Interfaces
+{
+    public interface IWindowBase
+    {
+        DialogResult ShowDialog();
+    }
+}
