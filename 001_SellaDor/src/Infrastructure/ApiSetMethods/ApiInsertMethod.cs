@@ -1,7 +1,6 @@
 using SellaDor.Extensions;
 using SellaDor.Infrastructure.ApiSetMethods.Interfaces;
 using SellaDor.Infrastructure.EntityHelpers;
-using SellaDor.Infrastructure.Rest;
 using SellaDor.Infrastructure.Weblayer;
 using SellaDor.Infrastructure.Weblayer.Interfaces;
 using Newtonsoft.Json;

@@ -12,11 +12,11 @@ namespace SellaDor.Infrastructure.Weblayer.Interfaces
 		/// The reference-type and value-type reads are split because of their class and struct
 		/// constraints.
 		/// </summary>
-		IShoperApiResponse<TReturnData>       GetResponseJsonSerialized<TReturnData>(string body) where TReturnData : class;
+		IShoperApiResponse<TReturnData>       GetResponseJsonSerialized<TReturnData>(string body = "") where TReturnData : class;
 		IShoperBulkApiResponse<TReturnData>   GetBulkResponseJsonSerialized<TReturnData>() where TReturnData : class;
 		IShoperBulkPostApiResponse<TReturnData> GetBulkPostResponseJsonSerialized<TReturnData>() where TReturnData : class;
 		IShoperApiResponse<TReturnData>       GetResponseValueType<TReturnData>(string body) where TReturnData : struct;
-		IShoperBulkApiResponse                GetResponse(string body);
+		IShoperBulkApiResponse                GetResponse(string body = "");
 		void AssignAccessToken(IToken token);
 		void Prepare();
 		/// <summary>

@@ -10,6 +10,8 @@ namespace System.Runtime.CompilerServices
 		Inherited = false)]
 	internal sealed partial class NullableContextAttribute : Attribute
 	{
+		public readonly byte Flag;
+
 		/// <summary>
 		/// Stores the single nullable context flag for everything inside the target.
 		/// </summary>
@@ -26,6 +28,8 @@ namespace System.Runtime.CompilerServices
 		Inherited = false)]
 	internal sealed partial class NullableAttribute : Attribute
 	{
+		public readonly byte[] NullableFlags;
+
 		/// <summary>
 		/// A single flag is stored as a one-element array, so readers handle both forms the same
 		/// way.
