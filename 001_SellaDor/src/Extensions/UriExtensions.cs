@@ -30,7 +30,7 @@ namespace SellaDor.Extensions
                 throw new ArgumentNullException(nameof(resource));
             }
 
-            return (uri.ToString() + resource).EndsWith("/") ? new Uri($"{uri}{resource}") : new Uri($"{uri}/{resource}");
+            return uri.ToString().EndsWith("/") ? new Uri($"{uri}{resource}") : new Uri($"{uri}/{resource}");
         }
     }
 }
