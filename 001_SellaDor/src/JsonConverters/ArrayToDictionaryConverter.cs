@@ -42,15 +42,33 @@ namespace SellaDor.JsonConverters
         /// <returns>The <see langword="object"/> value.</returns>
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            // Only a JSON null can be read: it becomes a null dictionary. Any other token,
-            // including an array, throws NotSupportedException.
+            // A JSON null becomes a null dictionary.
             if (reader.TokenType == JsonToken.Null)
             {
                 return null;
             }
 
-            // Reached for every non-null token, so a reply that holds an array or object here
-            // fails deserialization.
+            // A property declared as the interface gets a Dictionary of the same key and value types.
+            var dictionaryType = objectType.IsInterface
+                                     ? typeof(Dictionary<,>).MakeGenericType(objectType.GetGenericArguments())
+                                     : objectType;
+            var dictionary = Activator.CreateInstance(dictionaryType);
+
+            // The API sends an empty array where a map is empty, and an object otherwise.
+            if (reader.TokenType == JsonToken.StartArray)
+            {
+                if (reader.Read() && reader.TokenType == JsonToken.EndArray)
+                {
+                    return dictionary;
+                }
+            }
+            else if (reader.TokenType == JsonToken.StartObject)
+            {
+                serializer.Populate(reader, dictionary);
+                return dictionary;
+            }
+
+            // Any other token, a non-empty array included, can't be read as a dictionary.
             throw new NotSupportedException();
         }
 

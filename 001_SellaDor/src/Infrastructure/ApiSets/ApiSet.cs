@@ -31,10 +31,13 @@ namespace SellaDor.Infrastructure.ApiSets
 		private ApiUpdateMethod<TUpdateData>    _apiUpdateMethod;
 		public  string                           Resource       { get; private set; }
 		/// <summary>
-		/// The last web request recorded by a call on this set; it is copied from the method object
-		/// before that method executes.
+		/// The method object that the last call on this set ran.
 		/// </summary>
-		public  HttpWebRequest                   _CURRENT       { get; private set; }
+		private ApiMethod                        _lastMethod;
+		/// <summary>
+		/// The web request of the last call on this set, as its method object recorded it.
+		/// </summary>
+		public  HttpWebRequest                   _CURRENT       => _lastMethod?._CURRENT;
 
 		/// <summary>
 		/// Every method object receives the same resource and resolver, so all calls on this set
@@ -54,15 +57,13 @@ namespace SellaDor.Infrastructure.ApiSets
 
 		public IShoperBulkApiResponse            Delete(int id) 
 		{
-			// Read before Execute runs, so this holds the method object's request from its
-			// previous call, not the one about to be made.
-			_CURRENT = _apiDeleteMethod._CURRENT;
+			_lastMethod = _apiDeleteMethod;
 			return _apiDeleteMethod.Execute(id);
 		}
 
 		public virtual IShoperApiResponse<TGetData> Get(int id) 
 		{
-			_CURRENT = _apiGetMethod._CURRENT;
+			_lastMethod = _apiGetMethod;
 			return _apiGetMethod.Execute(id);
 		}
 
@@ -72,7 +73,7 @@ namespace SellaDor.Infrastructure.ApiSets
 		/// </summary>
 		public IShoperApiResponse<TListType> GetList(int limit = -1, string order = null, int page = -1, int offset = -1, string filters = null)
 		{
-			_CURRENT = _apiListMethod._CURRENT;
+			_lastMethod = _apiListMethod;
 			return _apiListMethod.Execute(limit, order, page, offset, filters);
 		}
 
@@ -82,7 +83,7 @@ namespace SellaDor.Infrastructure.ApiSets
 		/// </summary>
 		public IShoperBulkApiResponse<BulkProduct> GetBulkProductList(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteProducts(json);			
 		}
 
@@ -92,121 +93,121 @@ namespace SellaDor.Infrastructure.ApiSets
 		/// </summary>
 		public IShoperBulkPostApiResponse<BulkAddProduct> GetBulkAddProduct(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteAddProducts(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkProductImage> GetBulkProductImageList(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteProductImages(json);			
 		}
                 
 		public IShoperBulkApiResponse<BulkCategory> GetBulkCategoryList(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteCategories(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkOrderProducts> GetBulkOrderProducts(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteOrderProducts(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkOptionGroup> GetBulkOptionGroups(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteOptionGroups(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkOption> GetBulkOptions(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteOptions(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkOptionValue> GetBulkOptionValues(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteOptionValues(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkAdditionalField> GetBulkAdditionalFields(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteAdditionalFields(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkGauge> GetBulkGauges(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteGauges(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkParcel> GetBulkParcels(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteParcels(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkStatus> GetBulkStatuses(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteStatuses(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkShipping> GetBulkShippings(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteShippings(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkPayment> GetBulkPayments(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecutePayments(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkUnit> GetBulkUnits(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteUnits(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkProducer> GetBulkProducers(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteProducers(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkDelivery> GetBulkDeliveries(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteDeliveries(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkAttributeGroup> GetBulkAttributeGroups(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteAttributeGroups(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkAttribute> GetBulkAttributes(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteAttributes(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkProductStock> GetBulkProductStockList(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteProductStocks(json);			
 		}
 
 		public IShoperBulkApiResponse<BulkOrder> GetBulkOrderList(string json)
 		{
-			_CURRENT = _apiBulkListMethod._CURRENT;
+			_lastMethod = _apiBulkListMethod;
 			return _apiBulkListMethod.ExecuteOrders(json);			
 		}
 
@@ -215,7 +216,7 @@ namespace SellaDor.Infrastructure.ApiSets
 		/// </summary>
 		public IShoperApiResponse<int>           Insert(TInsertData data) 
 		{
-			_CURRENT = _apiInsertMethod._CURRENT;
+			_lastMethod = _apiInsertMethod;
 			return _apiInsertMethod.Execute(data);
 		}
 		/// <summary>
@@ -223,7 +224,7 @@ namespace SellaDor.Infrastructure.ApiSets
 		/// </summary>
 		public IShoperApiResponse<bool>        Update(TUpdateData data) 
 		{
-			_CURRENT = _apiUpdateMethod._CURRENT;
+			_lastMethod = _apiUpdateMethod;
 			return _apiUpdateMethod.Execute(data);
 		}
 
@@ -232,7 +233,7 @@ namespace SellaDor.Infrastructure.ApiSets
 		/// </summary>
 		public IShoperApiResponse<TGetData> Get(long id)
 		{
-			_CURRENT = _apiGetMethod._CURRENT;
+			_lastMethod = _apiGetMethod;
 			return _apiGetMethod.Execute(id);
 		}
 	}
