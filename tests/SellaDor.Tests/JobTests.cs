@@ -101,12 +101,15 @@ namespace SellaDor.Tests
             var shop = SignedIn();
             int first = shop.Producers.Insert(new Producer { Name = "Acme" }).ResponseData;
             int second = shop.Producers.Insert(new Producer { Name = "Globex" }).ResponseData;
+            int third = shop.Producers.Insert(new Producer { Name = "Initech" }).ResponseData;
 
             Assert.True(shop.Producers.Delete(first).Success);
             Assert.True(shop.ProducerDeleteMethod().Execute(new Producer { ProducerId = second }).Success);
+            Assert.True(shop.ProducerDeleteMethod().Execute(new ReadOnlyKeyProducer(third)).Success);
 
             Assert.Equal(HttpStatusCode.NotFound, shop.Producers.Get(first).StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, shop.Producers.Get(second).StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, shop.Producers.Get(third).StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, shop.Producers.Delete(first).StatusCode);
         }
 

@@ -81,6 +81,7 @@ namespace SellaDor.Tests
             RuntimeHelpers.RunClassConstructor(typeof(RestContext).TypeHandle);
             Assert.Equal("[1,0]", JsonConvert.SerializeObject(new[] { true, false }));
             Assert.Equal(new[] { true, false, true, true }, JsonConvert.DeserializeObject<bool[]>("[1,0,true,\"true\"]"));
+            Assert.Equal(new bool?[] { null, true }, JsonConvert.DeserializeObject<bool?[]>("[null,1]"));
         }
 
         [Fact]
@@ -94,6 +95,9 @@ namespace SellaDor.Tests
             Assert.Throws<Exception>(() => EntityMetadataFactory.GetKeyGetter<NoKey>());
             Assert.Throws<InvalidOperationException>(() => EntityMetadataFactory.GetKeyGetter<TwoKeys>());
             Assert.Throws<Exception>(() => EntityMetadataFactory.GetPropertyFromMethod(typeof(Producer).GetMethod("ToString")));
+
+            var readOnlyKey = typeof(ReadOnlyKeyProducer).GetProperty(nameof(ReadOnlyKeyProducer.ProducerId));
+            Assert.Equal(readOnlyKey, EntityMetadataFactory.GetPropertyFromMethod(readOnlyKey.GetGetMethod()));
         }
     }
 }

@@ -32,6 +32,20 @@ namespace SellaDor.Tests
     }
 
     /// <summary>
+    /// A record whose key has no public setter.
+    /// </summary>
+    public class ReadOnlyKeyProducer
+    {
+        public ReadOnlyKeyProducer(int producerId)
+        {
+            ProducerId = producerId;
+        }
+
+        [Key]
+        public int ProducerId { get; }
+    }
+
+    /// <summary>
     /// A context as a caller declares it, on a stand-in shop started on a free loopback port.
     /// </summary>
     public class TestShop : RestContext, IDisposable

@@ -32,6 +32,12 @@ namespace SellaDor.JsonConverters
         /// <returns>Wartość obiektu.</returns>
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
+            // A JSON null, as a bool? may hold, stays null.
+            if (reader.TokenType == JsonToken.Null)
+            {
+                return null;
+            }
+
             // ReSharper disable once PossibleNullReferenceException
             // ReSharper disable once SpecifyStringComparison
             return reader.Value.ToString() == "1" || reader.Value.ToString().ToLower() == "true";
@@ -44,8 +50,7 @@ namespace SellaDor.JsonConverters
         /// <returns>The value indicating whether this converter can convert passed object type</returns>
         public override bool CanConvert(Type objectType)
         {
-            // Also covers bool?. A JSON null for a bool? still reaches ReadJson, where
-            // reader.Value is null.
+            // Also covers bool?, whose JSON null ReadJson reads as null.
             return objectType == typeof(bool) || objectType == typeof(bool?);
         }
     }

@@ -73,11 +73,11 @@ namespace SellaDor.Infrastructure.EntityHelpers
             {
                 PropertyDelegatePair pair = new PropertyDelegatePair();
                 // Only public accessors are returned here; a property without a public setter or
-                // getter yields null and the build below then fails.
+                // getter gets no delegate for it.
                 var getMethod = property.GetGetMethod();
                 var setMethod = property.GetSetMethod();
-                pair.GetterDelegate = BuildGetter(getMethod);
-                pair.SetterDelegate = BuildSetter(setMethod);
+                pair.GetterDelegate = getMethod == null ? null : BuildGetter(getMethod);
+                pair.SetterDelegate = setMethod == null ? null : BuildSetter(setMethod);
                 return pair;
             });
         }
@@ -127,10 +127,15 @@ namespace SellaDor.Infrastructure.EntityHelpers
                 // Strips the four-character prefix, e.g. "get_Id" becomes "Id".
                 string name = propertyAccessor.Name.Substring(4);
                 propInfo = propertyAccessor.DeclaringType.GetProperty(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-                // A property lacking a public getter or setter gives a null key here, which
-                // Dictionary rejects.
-                methodInfoPropInfoMap[propInfo.GetGetMethod()] = propInfo;
-                methodInfoPropInfoMap[propInfo.GetSetMethod()] = propInfo;
+                // A property lacking a public getter or setter has no such accessor to cache.
+                if (propInfo.GetGetMethod() != null)
+                {
+                    methodInfoPropInfoMap[propInfo.GetGetMethod()] = propInfo;
+                }
+                if (propInfo.GetSetMethod() != null)
+                {
+                    methodInfoPropInfoMap[propInfo.GetSetMethod()] = propInfo;
+                }
             }
             return propInfo;
         }
