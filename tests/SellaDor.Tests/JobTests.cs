@@ -45,6 +45,13 @@ namespace SellaDor.Tests
 
             _shop.Token = new Token { AccessToken = _shop.Token.AccessToken, ExpiresIn = 0 };
             Assert.Equal("Token wygasł.", Assert.Throws<Exception>(() => _shop.Producers.Get(1)).Message);
+
+            _shop.Dispose();
+            var noReply = _shop.GetNewToken("example", "secret");
+            Assert.False(noReply.Success);
+            Assert.Equal(0, (int)noReply.StatusCode);
+            Assert.False(string.IsNullOrEmpty(noReply.ErrorMessage));
+            Assert.Null(noReply.ResponseBody);
         }
 
         [Fact]
@@ -59,6 +66,11 @@ namespace SellaDor.Tests
             Assert.Equal(inserted.ResponseData, got.ResponseData.ProducerId);
             Assert.Equal("Acme", got.ResponseData.Name);
             Assert.True(got.ResponseData.Active);
+
+            shop.Dispose();
+            var noReply = shop.Producers.Insert(new Producer { Name = "Globex" });
+            Assert.Equal(0, (int)noReply.StatusCode);
+            Assert.Equal(0, noReply.ResponseData);
         }
 
         [Fact]
@@ -111,6 +123,9 @@ namespace SellaDor.Tests
             Assert.Equal(HttpStatusCode.NotFound, shop.Producers.Get(second).StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, shop.Producers.Get(third).StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, shop.Producers.Delete(first).StatusCode);
+
+            shop.Dispose();
+            Assert.Equal(0, (int)shop.Producers.Delete(first).StatusCode);
         }
 
         [Fact]
@@ -141,6 +156,11 @@ namespace SellaDor.Tests
             Assert.Equal(new[] { 200, 404 }, bulk.ResponseData.Items.Select(n => n.Code));
             Assert.Equal("Acme", (string)bulk.ResponseData.Items[0].Body["name"]);
             Assert.Equal("not_found", (string)bulk.ResponseData.Items[1].Body["error"]);
+
+            shop.Dispose();
+            var noReply = shop.Bulk.GetBulkProducers("[]");
+            Assert.Equal(0, (int)noReply.StatusCode);
+            Assert.Null(noReply.ResponseData);
         }
 
         [Fact]

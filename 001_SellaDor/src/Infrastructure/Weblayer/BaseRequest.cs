@@ -114,10 +114,15 @@ namespace SellaDor.Infrastructure.Weblayer
             catch (WebException e)
             {
                 // e.Response is null when no HTTP reply arrived (DNS or connection failure).
-                // CheckLimit then only sleeps, and the next line throws a NullReferenceException.
+                // CheckLimit then only sleeps, and the failure is returned with status code 0.
                 var response = (HttpWebResponse)e.Response;
 
                 CheckLimit(response);
+                if (response == null)
+                {
+                    return new ShoperApiResponse<TReturnData>(0, e.Status.ToString(), e.Message, null, _request, body, null);
+                }
+
                 IRequestError error = null;
 
                 // A non-JSON error body is ignored; ErrorMessage is then empty, but the status
@@ -184,6 +189,11 @@ namespace SellaDor.Infrastructure.Weblayer
                 var response = (HttpWebResponse)e.Response;
 
                 CheckLimit(response);
+                if (response == null)
+                {
+                    return new ShoperApiResponse<TReturnData>(0, e.Status.ToString(), e.Message, default(TReturnData), _request, body, null);
+                }
+
                 IRequestError error = null;
 
                 try
@@ -247,7 +257,7 @@ namespace SellaDor.Infrastructure.Weblayer
                 {
                 }
 
-                return new ShoperBulkApiResponse(response.StatusCode);
+                return new ShoperBulkApiResponse(response?.StatusCode ?? 0);
             }
         }
 
@@ -290,7 +300,7 @@ namespace SellaDor.Infrastructure.Weblayer
                 {
                 }
 
-                return new ShoperBulkPostApiResponse(response.StatusCode);
+                return new ShoperBulkPostApiResponse(response?.StatusCode ?? 0);
             }
         }
 
@@ -500,7 +510,7 @@ namespace SellaDor.Infrastructure.Weblayer
                 {
                 }
 
-                return new ShoperBulkApiResponse<TReturnData>(response.StatusCode, default(TReturnData));
+                return new ShoperBulkApiResponse<TReturnData>(response?.StatusCode ?? 0, default(TReturnData));
             }
         }
 
@@ -555,7 +565,7 @@ namespace SellaDor.Infrastructure.Weblayer
                 {
                 }
 
-                return new ShoperBulkPostApiResponse<TReturnData>(response.StatusCode, default(TReturnData));
+                return new ShoperBulkPostApiResponse<TReturnData>(response?.StatusCode ?? 0, default(TReturnData));
             }
         }
     }
