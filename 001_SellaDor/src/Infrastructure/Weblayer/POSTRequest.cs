@@ -47,10 +47,12 @@ namespace SellaDor.Infrastructure.Weblayer
             // bytes written.
             request.ContentLength = encodedData.Length;
 
-            var stream = request.GetRequestStream();
-            stream.Write(encodedData, 0, encodedData.Length);
-            stream.Flush();
-            stream.Close();
+            using (var stream = request.GetRequestStream())
+            {
+                stream.Write(encodedData, 0, encodedData.Length);
+                stream.Flush();
+            }
+
             return request;
         }
     }
