@@ -322,11 +322,11 @@ namespace SellaDor.Infrastructure.Weblayer
             string limit = response.GetResponseHeader(@"X-Shop-Api-Limit");
 
             // A non-numeric header makes TryParse fail, and then no pause happens.
-            if (int.TryParse(string.IsNullOrEmpty(current) ? "0" : current, out int response1))
+            if (int.TryParse(string.IsNullOrEmpty(current) ? "0" : current, out int currentCalls))
             {
-                if (int.TryParse(string.IsNullOrEmpty(limit) ? "0" : limit, out int response2))
+                if (int.TryParse(string.IsNullOrEmpty(limit) ? "0" : limit, out int callLimit))
                 {
-                    if (Convert.ToInt32(response1) >= Convert.ToInt32(response2))
+                    if (currentCalls >= callLimit)
                     {
                         Thread.Sleep(1500);
                     }
